@@ -14,6 +14,7 @@ sealed class GameDriver : IDisposable
 {
     static readonly BlockingCollection<Action> gameThread = StartGameThread();
     static bool padAttached;
+    static readonly System.Collections.Generic.List<Game1> finished = new System.Collections.Generic.List<Game1>();
 
     static BlockingCollection<Action> StartGameThread()
     {
@@ -36,8 +37,10 @@ sealed class GameDriver : IDisposable
             try
             {
                 // Not disposed: MonoGame starts SDL, OpenAL and its readers once a process, and a disposed game
-                // stops them for good. Its content is unloaded instead.
+                // stops them for good. Its content is unloaded instead, and it is kept from the finalizer,
+                // which would destroy its SDL window from another thread.
                 Game = new Game1();
+                finished.Add(Game);
                 Game.IntroCount = introFrames;
                 Game.IsFixedTimeStep = false;   // one Update a frame, each after SDL's input pump
                 Game.Components.Add(new Lockstep(this, Game));
