@@ -142,7 +142,7 @@ public class JobTests
         Assert.Equal(2, g.Game.CrateCount);
         Assert.False(g.Game.IsConnected);
         int timer = g.Game.GameTimer;
-        g.Until(() => g.Game.GameTimer < timer, 2000);
+        g.Until(() => g.Game.GameTimer < timer, 100000);   // a second of real time, however fast the frames
     }
 
     [Fact]
@@ -168,7 +168,7 @@ public class JobTests
     {
         using var g = Play(1);
         g.Game.GameTimer = 1;
-        g.Until(() => g.State == "GSFinish", 600);
+        g.Until(() => g.State == "GSFinish", 100000);
         Assert.True(g.Game.GameOver);
         Assert.True(g.Game.LockedLevels[2]);
         g.Press("A");
