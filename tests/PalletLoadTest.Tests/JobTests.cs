@@ -36,6 +36,13 @@ public class JobTests
         Assert.True(g.Game.ASSMode);
     }
 
+    // Stops the needle on the frame after it passes 87, when the award lands at 74.25, inside 30 to 80.
+    internal static void StopInTheSweetSpot(GameDriver g)
+    {
+        g.Until(() => g.Game.ScoreAward < 87, 100);
+        g.Press("RightShoulder");
+    }
+
     [Fact]
     public void StartShowsTheIntroFor700FramesThenTheMenuWithTheTitleTheme()
     {
@@ -136,8 +143,7 @@ public class JobTests
         VirtualPad.Stick(0, 0);
         g.Press("RightShoulder");
         Assert.True(g.Game.ASSMode);
-        g.Until(() => g.Game.ScoreAward < 87, 100);
-        g.Press("RightShoulder");
+        StopInTheSweetSpot(g);
         Assert.Equal(150, g.Game.Score);
         Assert.Equal(2, g.Game.CrateCount);
         Assert.False(g.Game.IsConnected);

@@ -9,8 +9,7 @@ public class RuleTests
         using var g = JobTests.Play(1);
         g.ForkLift.SpeedLevel = 3;
         JobTests.Carry(g, 1);
-        g.Until(() => g.Game.ScoreAward < 87, 100);
-        g.Press("RightShoulder");
+        JobTests.StopInTheSweetSpot(g);
         Assert.Equal(250, g.Game.Score);
         g.ForkLift.SpeedLevel = 1;
         JobTests.Carry(g, 2);
@@ -46,8 +45,7 @@ public class RuleTests
         using var g = JobTests.Play(1);
         g.Game.CrateCount = 1;
         JobTests.Carry(g, 1);
-        g.Until(() => g.Game.ScoreAward < 87, 100);
-        g.Press("RightShoulder");
+        JobTests.StopInTheSweetSpot(g);
         g.Until(() => g.Game.Done, 200);
         int best = g.Game.LevelScores[1];
         g.Press("A");
