@@ -196,10 +196,13 @@ public class JobTests
         Assert.False(g.Game.GamePaused);
         g.Stick(-1, 0, 30);
         Assert.True(g.ForkLift.Position.X < at.X);
+        Carry(g, 1);
+        StopInTheSweetSpot(g);
         g.Press("Start");
         g.Press("Back");
         Assert.Equal("GSLevelSelect", g.State);
         Assert.Equal("TitleTheme", Music(g).Name);
+        Assert.Equal(0, g.Game.Score);   // what the left level scored does not carry into the next
     }
 
     [Fact]

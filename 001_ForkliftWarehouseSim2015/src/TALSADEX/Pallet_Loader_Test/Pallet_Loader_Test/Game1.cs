@@ -2132,6 +2132,7 @@ namespace Pallet_Loader_Test
                         MenuClickSound.Play(SoundVol, 0, 0);
                         trackCue.Stop(AudioStopOptions.AsAuthored);
                         currentGameState = GameState.GSLevelSelect;
+                        Score = 0;
                         if (MusicOn)
                         {
                             trackCue = soundBank.GetCue("TitleTheme");
