@@ -5,7 +5,9 @@ namespace Pallet_Loader_Test
 {
     class GameObject
     {
+        //Texture object
         public Texture2D Sprite;
+        //Position vector
         public Vector2 Position;
         public float Rotation;
         public Vector2 Center;
@@ -18,6 +20,7 @@ namespace Pallet_Loader_Test
         public int AccelLevel;
         public int ResistLevel;
 
+        //Constructor, sets position to 0, load texture and set it's origin
         public GameObject(Texture2D LoadedTexture)
         {
             Rotation = 0.0f;
