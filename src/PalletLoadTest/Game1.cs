@@ -1141,7 +1141,7 @@ namespace Pallet_Loader_Test
 
         private void CheckCollision()
         {
-            GamePadState gladState = GamePad.GetState(PlayerIndex.One);
+            GamePadState padState = GamePad.GetState(PlayerIndex.One);
 
             for (int i = 1; i < MaxShelves; i++)
             {
@@ -1155,13 +1155,13 @@ namespace Pallet_Loader_Test
                 }
                 else if (Accel.X < 4 && Accel.Y < 4)
                 {
-                    Temp.Position.X += (Accel.X * gladState.ThumbSticks.Left.X);
-                    Temp.Position.Y -= (Accel.Y * gladState.ThumbSticks.Left.Y);
+                    Temp.Position.X += (Accel.X * padState.ThumbSticks.Left.X);
+                    Temp.Position.Y -= (Accel.Y * padState.ThumbSticks.Left.Y);
                 }
                 else
                 {
-                    Temp.Position.X += (Speed.X * gladState.ThumbSticks.Left.X);
-                    Temp.Position.Y -= (Speed.Y * gladState.ThumbSticks.Left.Y);            
+                    Temp.Position.X += (Speed.X * padState.ThumbSticks.Left.X);
+                    Temp.Position.Y -= (Speed.Y * padState.ThumbSticks.Left.Y);            
                 }
                 
 
@@ -1206,7 +1206,7 @@ namespace Pallet_Loader_Test
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Update(GameTime gameTime)
         {
-            GamePadState gladState = GamePad.GetState(PlayerIndex.One);
+            GamePadState padState = GamePad.GetState(PlayerIndex.One);
            
             UpdateLiftAndCrate();
             
@@ -1269,7 +1269,7 @@ namespace Pallet_Loader_Test
                     break;
 
                 case GameState.GSMenu:
-                    if ((gladState.DPad.Down == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Down == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice < 4)
@@ -1279,7 +1279,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Up == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Up == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice > 1)
@@ -1289,7 +1289,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice == 1)
@@ -1325,7 +1325,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Up == ButtonState.Released) && (gladState.DPad.Down == ButtonState.Released) && (gladState.Buttons.A == ButtonState.Released))
+                    if ((padState.DPad.Up == ButtonState.Released) && (padState.DPad.Down == ButtonState.Released) && (padState.Buttons.A == ButtonState.Released))
                     {
                         CanPress = true;
                     }
@@ -1333,7 +1333,7 @@ namespace Pallet_Loader_Test
 
 
                     case GameState.GSHelp:
-                    if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         MenuClickSound.Play(SoundVol, 0, 0);
@@ -1342,7 +1342,7 @@ namespace Pallet_Loader_Test
                         
                     }
 
-                    if ((gladState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         MenuBack.Play(SoundVol, 0, 0);
@@ -1350,14 +1350,14 @@ namespace Pallet_Loader_Test
                         currentGameState = GameState.GSMenu;
                     }
 
-                    if ((gladState.Buttons.A == ButtonState.Released) && (gladState.Buttons.B == ButtonState.Released))
+                    if ((padState.Buttons.A == ButtonState.Released) && (padState.Buttons.B == ButtonState.Released))
                     {
                         CanPress = true;
                     }
                     break;
 
                     case GameState.GSOptions:
-                    if ((gladState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         MenuBack.Play(SoundVol, 0, 0);
@@ -1366,7 +1366,7 @@ namespace Pallet_Loader_Test
                         
                     }
 
-                    if ((gladState.DPad.Down == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Down == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice < 2)
@@ -1376,7 +1376,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Up == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Up == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice > 1)
@@ -1386,7 +1386,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice == 1)
@@ -1424,7 +1424,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.Buttons.B == ButtonState.Released) && (gladState.Buttons.A == ButtonState.Released) && (gladState.DPad.Up == ButtonState.Released) && (gladState.DPad.Down == ButtonState.Released))
+                    if ((padState.Buttons.B == ButtonState.Released) && (padState.Buttons.A == ButtonState.Released) && (padState.DPad.Up == ButtonState.Released) && (padState.DPad.Down == ButtonState.Released))
                     {
                         CanPress = true; 
                     }
@@ -1435,7 +1435,7 @@ namespace Pallet_Loader_Test
 
 
                 case GameState.GSLevelSelect:
-                    if ((gladState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
 
@@ -1446,7 +1446,7 @@ namespace Pallet_Loader_Test
                         
                     }
 
-                    if ((gladState.DPad.Right == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Right == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice < 15)
@@ -1456,7 +1456,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Left == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Left == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice > 1)
@@ -1466,7 +1466,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (!LockedLevels[MenuChoice])
@@ -1481,14 +1481,14 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Right == ButtonState.Released) && (gladState.DPad.Left == ButtonState.Released) && (gladState.Buttons.A == ButtonState.Released) && (gladState.Buttons.B == ButtonState.Released))
+                    if ((padState.DPad.Right == ButtonState.Released) && (padState.DPad.Left == ButtonState.Released) && (padState.Buttons.A == ButtonState.Released) && (padState.Buttons.B == ButtonState.Released))
                     {
                         CanPress = true;
                     }
                     break;
 
                 case GameState.GSShop:
-                    if ((gladState.DPad.Down == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Down == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice < 4)
@@ -1498,7 +1498,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Up == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.DPad.Up == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice > 1)
@@ -1508,7 +1508,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Left == ButtonState.Pressed) && (CanPress == true) && (MenuChoice == 4))
+                    if ((padState.DPad.Left == ButtonState.Pressed) && (CanPress == true) && (MenuChoice == 4))
                     {
                         CanPress = false;
                         if (ColourChoice > 1)
@@ -1518,7 +1518,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.DPad.Right == ButtonState.Pressed) && (CanPress == true) && (MenuChoice == 4))
+                    if ((padState.DPad.Right == ButtonState.Pressed) && (CanPress == true) && (MenuChoice == 4))
                     {
                         CanPress = false;
                         if (ColourChoice < 10)
@@ -1528,7 +1528,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.B == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         MenuChoice = 1;
@@ -1536,7 +1536,7 @@ namespace Pallet_Loader_Test
                         MenuBack.Play(SoundVol, 0, 0);
                     }
 
-                    if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                    if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                     {
                         CanPress = false;
                         if (MenuChoice == 1)
@@ -1678,7 +1678,7 @@ namespace Pallet_Loader_Test
                             break;
                     }
 
-                    if ((gladState.DPad.Up == ButtonState.Released) && (gladState.DPad.Down == ButtonState.Released) && (gladState.Buttons.B == ButtonState.Released) && (gladState.Buttons.A == ButtonState.Released) && (gladState.DPad.Left == ButtonState.Released) && (gladState.DPad.Right == ButtonState.Released))
+                    if ((padState.DPad.Up == ButtonState.Released) && (padState.DPad.Down == ButtonState.Released) && (padState.Buttons.B == ButtonState.Released) && (padState.Buttons.A == ButtonState.Released) && (padState.DPad.Left == ButtonState.Released) && (padState.DPad.Right == ButtonState.Released))
                     {
                         CanPress = true;
                     }
@@ -1822,13 +1822,13 @@ namespace Pallet_Loader_Test
                         }
 
 
-                        if (gladState.ThumbSticks.Left.X != 0)
+                        if (padState.ThumbSticks.Left.X != 0)
                         {
                             CheckCollision();
 
                             if (!CanMove)
                             {
-                                if (gladState.ThumbSticks.Left.X == 0)
+                                if (padState.ThumbSticks.Left.X == 0)
                                 {
                                     CanMove = true;
                                 }
@@ -1842,10 +1842,10 @@ namespace Pallet_Loader_Test
                                     Accel.Y += AccelGain;
                                     if (!Slicked)
                                     {
-                                        ForkLift.Position.X = ForkLift.Position.X + (Accel.X * gladState.ThumbSticks.Left.X);
+                                        ForkLift.Position.X = ForkLift.Position.X + (Accel.X * padState.ThumbSticks.Left.X);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2(gladState.ThumbSticks.Left.X, (double)gladState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
                                     }
                                 }
                                 else
@@ -1854,21 +1854,21 @@ namespace Pallet_Loader_Test
                                     Accel.Y = 4;
                                     if (!Slicked)
                                     {
-                                        ForkLift.Position.X = ForkLift.Position.X + (Speed.X * gladState.ThumbSticks.Left.X);
+                                        ForkLift.Position.X = ForkLift.Position.X + (Speed.X * padState.ThumbSticks.Left.X);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2(gladState.ThumbSticks.Left.X, (double)gladState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
                                     }
                                 }
                             }
                         }
 
-                        if (gladState.ThumbSticks.Left.Y != 0)
+                        if (padState.ThumbSticks.Left.Y != 0)
                         {
                             CheckCollision();
                             if (!CanMove)
                             {
-                                if (gladState.ThumbSticks.Left.Y == 0)
+                                if (padState.ThumbSticks.Left.Y == 0)
                                 {
                                     CanMove = true;
                                 }
@@ -1883,10 +1883,10 @@ namespace Pallet_Loader_Test
                                     Accel.X += AccelGain;
                                     if (!Slicked)
                                     {
-                                        ForkLift.Position.Y = ForkLift.Position.Y - (Accel.Y * gladState.ThumbSticks.Left.Y);
+                                        ForkLift.Position.Y = ForkLift.Position.Y - (Accel.Y * padState.ThumbSticks.Left.Y);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2((double)gladState.ThumbSticks.Left.X, (double)gladState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2((double)padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
                                     }
                                 }
                                 else
@@ -1895,10 +1895,10 @@ namespace Pallet_Loader_Test
                                     Accel.X = 4;
                                     if (!Slicked)
                                     {
-                                        ForkLift.Position.Y = ForkLift.Position.Y - (Speed.Y * gladState.ThumbSticks.Left.Y);
+                                        ForkLift.Position.Y = ForkLift.Position.Y - (Speed.Y * padState.ThumbSticks.Left.Y);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2((double)gladState.ThumbSticks.Left.X, (double)gladState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2((double)padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
                                     }
                                 }
                             }
@@ -1922,16 +1922,16 @@ namespace Pallet_Loader_Test
                             ForkLift.Position.Y = 678;
                         }
 
-                        if(gladState.ThumbSticks.Left.X == 0)
+                        if(padState.ThumbSticks.Left.X == 0)
                         {
-                            if(gladState.ThumbSticks.Left.Y == 0)
+                            if(padState.ThumbSticks.Left.Y == 0)
                             {
                                 Accel.X = 0;
                                 Accel.Y = 0;
                             }
                         }
                         //Pick up Crates
-                        if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                        if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                         {
                             CanPress = false;
                             if (IsConnected)
@@ -1961,7 +1961,7 @@ namespace Pallet_Loader_Test
                         }
 
                         //Release Trigger
-                        if ((gladState.Buttons.RightShoulder == ButtonState.Pressed) && (IsConnected == true) && (CanPress == true))
+                        if ((padState.Buttons.RightShoulder == ButtonState.Pressed) && (IsConnected == true) && (CanPress == true))
                         {
                             CanPress = false;
                             for (int i = 1; i < MaxShelves; i++)
@@ -1977,7 +1977,7 @@ namespace Pallet_Loader_Test
                         }
 
                         //Pause 
-                        if ((gladState.Buttons.BigButton == ButtonState.Pressed) && (CanPress == true))
+                        if ((padState.Buttons.BigButton == ButtonState.Pressed) && (CanPress == true))
                         {
                             GamePaused = true;
                         }
@@ -2049,16 +2049,16 @@ namespace Pallet_Loader_Test
 
                         LiftRect = new Rectangle((int)ForkLift.Position.X - 44, (int)ForkLift.Position.Y - 44, ForkLift.Sprite.Width, ForkLift.Sprite.Height);
 
-                        if(gladState.ThumbSticks.Left.X != 0)
+                        if(padState.ThumbSticks.Left.X != 0)
                         {
-                            TempX = gladState.ThumbSticks.Left.X;
+                            TempX = padState.ThumbSticks.Left.X;
 
 
                         }
 
-                        if(gladState.ThumbSticks.Left.Y != 0)
+                        if(padState.ThumbSticks.Left.Y != 0)
                         {
-                            TempY = gladState.ThumbSticks.Left.Y;
+                            TempY = padState.ThumbSticks.Left.Y;
                         }
 
 
@@ -2110,7 +2110,7 @@ namespace Pallet_Loader_Test
                           
                     }
 
-                    if ((gladState.Buttons.Start == ButtonState.Pressed) && (CanPress == true) && ASSMode != true)
+                    if ((padState.Buttons.Start == ButtonState.Pressed) && (CanPress == true) && ASSMode != true)
                     {
                         CanPress = false;
                         MenuClickSound.Play(SoundVol, 0, 0);
@@ -2126,7 +2126,7 @@ namespace Pallet_Loader_Test
                       
                     }
 
-                    if ((gladState.Buttons.Back == ButtonState.Pressed) && (CanPress == true) && GamePaused)
+                    if ((padState.Buttons.Back == ButtonState.Pressed) && (CanPress == true) && GamePaused)
                     {
                         CanPress = false;
                         MenuClickSound.Play(SoundVol, 0, 0);
@@ -2140,7 +2140,7 @@ namespace Pallet_Loader_Test
                         }
                     }
 
-                    if ((gladState.Buttons.A == ButtonState.Released) && (gladState.Buttons.Start == ButtonState.Released) && (gladState.Buttons.RightShoulder == ButtonState.Released))
+                    if ((padState.Buttons.A == ButtonState.Released) && (padState.Buttons.Start == ButtonState.Released) && (padState.Buttons.RightShoulder == ButtonState.Released))
                     {
                         CanPress = true;
                     }
@@ -2151,7 +2151,7 @@ namespace Pallet_Loader_Test
                         ScoreIncrement += 0.35f;
                         Needle.Position.X += ScoreIncrement;
 
-                        if ((gladState.Buttons.RightShoulder == ButtonState.Pressed) && (CanPress == true))
+                        if ((padState.Buttons.RightShoulder == ButtonState.Pressed) && (CanPress == true))
                         {
                             CanPress = false;
 
@@ -2242,7 +2242,7 @@ namespace Pallet_Loader_Test
                     }
                     else
                     {
-                        if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                        if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                         {
                             CanPress = false;
                             if (MusicOn)
@@ -2259,7 +2259,7 @@ namespace Pallet_Loader_Test
 
                     if (Done == true)
                     {
-                        if ((gladState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
+                        if ((padState.Buttons.A == ButtonState.Pressed) && (CanPress == true))
                         {
                             CanPress = false;
                             //Go back to level select and reset the score
@@ -2284,7 +2284,7 @@ namespace Pallet_Loader_Test
                     }
 
 
-                    if (gladState.Buttons.A == ButtonState.Released)
+                    if (padState.Buttons.A == ButtonState.Released)
                     {
                         CanPress = true;
                     }
