@@ -28,13 +28,13 @@ namespace Pallet_Loader_Test
         GameObject[] Shelves = new GameObject[18];
         GameObject Needle, Crosshair, Temp;
         GameObject[] OilSlicks = new GameObject[11];
-        GameObject Sheild;
+        GameObject Shield;
         SoundEffect GameOverSound, MenuClickSound, MenuSelectSound, ASSMissSound, LevelCompleteSound, ASSSound, SweetSpot, MenuBack, SpeedBoost, RaceCar, Countdown, GameStart, CrateDropOff, CratePickUp;
         Texture2D LevelScreen1, LevelScreen2, LevelScreen3, LevelScreen4, LevelScreen5, LevelScreen6, LevelScreen7, LevelScreen8, LevelScreen9, LevelScreen10, LevelScreen11, LevelScreen12, LevelScreen13, LevelScreen14, LevelScreen15;
         Texture2D ASSMeter, Speedo;
         Texture2D MainMenu1, MainMenu2, MainMenu3, MainMenu4, HelpMenu, LevelSelect, ShopMenu1, ShopMenu2, ShopMenu3, ShopMenu4, Options1, Options2, BGImage, Padlock, PauseScreen, Ready, Three, Two, One, StopWatch, LevelComplete, OutOfTime, Bubble, LightLayer, LargeForkLift, Cross, SpinningCrate;
         SpriteFont Font;
-        Rectangle LiftRect, CrateRect, SpeedRect, ShelfRect, OilRect, SheildRect;
+        Rectangle LiftRect, CrateRect, SpeedRect, ShelfRect, OilRect, ShieldRect;
         public int Score, ConnectedCrate, CrateCount, MaxCrates, MaxShelves, TotalScore, timeSinceLastFrame, TLevelScore, timeSinceLastFrame2;
         public int StartCount = 150, SpeedCount = 230, ShieldCount = 300, GameTimer = 60;
         public int millisecondsPerFrame = 60, MaxOilSlicks = 10;
@@ -174,7 +174,7 @@ namespace Pallet_Loader_Test
             
             Needle = new GameObject(Content.Load<Texture2D>("Images\\Needle"));
             SpeedPowerUp = new GameObject(Content.Load<Texture2D>("Images\\Speedo"));
-            Sheild = new GameObject(Content.Load<Texture2D>("Images\\Shield"));
+            Shield = new GameObject(Content.Load<Texture2D>("Images\\Shield"));
 
             //Shelves
             for (int i = 1; i < 18; i++)
@@ -300,7 +300,7 @@ namespace Pallet_Loader_Test
             Needle.Sprite.Dispose();
             Crosshair.Sprite.Dispose();
             Temp.Sprite.Dispose();
-            Sheild.Sprite.Dispose();
+            Shield.Sprite.Dispose();
             Cross.Dispose();
 
             Countdown.Dispose();
@@ -355,7 +355,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level1");
                     ForkLift.Position = new Vector2(1000, 600);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 4;
                     MaxShelves = 6;
@@ -395,7 +395,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level1");
                     ForkLift.Position = new Vector2(640, 360);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 4;
                     MaxShelves = 4;
@@ -431,7 +431,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level1");
                     ForkLift.Position = new Vector2(640, 360);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 4;
                     MaxShelves = 5;
@@ -470,7 +470,7 @@ namespace Pallet_Loader_Test
                     ForkLift.Position = new Vector2(450, 500);
                     SpeedPowerUp.Alive = true;
                     SpeedPowerUp.Position = new Vector2(900, 350);
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                    
 
@@ -514,7 +514,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level1");
                     ForkLift.Position = new Vector2(450, 500);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 4;
                     MaxShelves = 4;
@@ -548,7 +548,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level2");
                     ForkLift.Position = new Vector2(1100, 400);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     
 
@@ -604,7 +604,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level2");
                     ForkLift.Position = new Vector2(120, 600);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 5;
                     MaxShelves = 8;
@@ -653,7 +653,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level2");
                     ForkLift.Position = new Vector2(640, 350);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 5;
                     MaxShelves = 7;
@@ -704,7 +704,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level2");
                     ForkLift.Position = new Vector2(1100, 600);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 5;
                     MaxShelves = 10;
@@ -755,7 +755,7 @@ namespace Pallet_Loader_Test
                     BGImage = Content.Load<Texture2D>("Images\\LevelBGs\\Level3");
                     ForkLift.Position = new Vector2(1100, 300);
                     SpeedPowerUp.Alive = false;
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
                     MaxCrates = 6;
                     MaxShelves = 5;
@@ -815,7 +815,7 @@ namespace Pallet_Loader_Test
                     ForkLift.Position = new Vector2(1110, 550);
                     SpeedPowerUp.Alive = true;
                     SpeedPowerUp.Position = new Vector2(1100, 100);
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
 
                     MaxCrates = 6;
@@ -882,8 +882,8 @@ namespace Pallet_Loader_Test
                     ForkLift.Position = new Vector2(200, 500);
                     SpeedPowerUp.Alive = true;
                     SpeedPowerUp.Position = new Vector2(200, 400);
-                    Sheild.Alive = true;
-                    Sheild.Position = new Vector2(200, 300);
+                    Shield.Alive = true;
+                    Shield.Position = new Vector2(200, 300);
 
 
                     MaxCrates = 6;
@@ -943,8 +943,8 @@ namespace Pallet_Loader_Test
                     ForkLift.Position = new Vector2(1100, 300);
                     SpeedPowerUp.Alive = true;
                     SpeedPowerUp.Position = new Vector2(1100, 200);
-                    Sheild.Alive = true;
-                    Sheild.Position = new Vector2(1100, 400);
+                    Shield.Alive = true;
+                    Shield.Position = new Vector2(1100, 400);
 
 
                     MaxCrates = 6;
@@ -997,7 +997,7 @@ namespace Pallet_Loader_Test
                     ForkLift.Position = new Vector2(640, 600);
                     SpeedPowerUp.Alive = true;
                     SpeedPowerUp.Position = new Vector2(640, 300);
-                    Sheild.Alive = false;
+                    Shield.Alive = false;
 
 
                     MaxCrates = 6;
@@ -1036,8 +1036,8 @@ namespace Pallet_Loader_Test
                     ForkLift.Position = new Vector2(1110, 610);
                     SpeedPowerUp.Alive = false;
                     SpeedPowerUp.Position = new Vector2(900, 350);
-                    Sheild.Alive = true;
-                    Sheild.Position = new Vector2(820, 435);
+                    Shield.Alive = true;
+                    Shield.Position = new Vector2(820, 435);
 
 
                     MaxCrates = 6;
@@ -1133,7 +1133,7 @@ namespace Pallet_Loader_Test
             }
             else
             {
-                Sheild.Alive = false;
+                Shield.Alive = false;
             }
 
             currentGameState = GameState.GSStart;
@@ -1797,9 +1797,9 @@ namespace Pallet_Loader_Test
                         {
                             SpeedRect = new Rectangle((int)SpeedPowerUp.Position.X, (int)SpeedPowerUp.Position.Y, SpeedPowerUp.Sprite.Width, SpeedPowerUp.Sprite.Height);
                         }
-                        if (Sheild.Alive)
+                        if (Shield.Alive)
                         {
-                            SheildRect = new Rectangle((int)Sheild.Position.X, (int)Sheild.Position.Y, Sheild.Sprite.Width, Sheild.Sprite.Height);
+                            ShieldRect = new Rectangle((int)Shield.Position.X, (int)Shield.Position.Y, Shield.Sprite.Width, Shield.Sprite.Height);
                         }
                         milliseconds += (long)gameTime.ElapsedGameTime.TotalMilliseconds;
 
@@ -2020,10 +2020,10 @@ namespace Pallet_Loader_Test
                             GamePad.SetVibration(PlayerIndex.One, 0, 0); 
                         }
 
-                        if (SheildRect.Intersects(LiftRect) && Sheild.Alive)
+                        if (ShieldRect.Intersects(LiftRect) && Shield.Alive)
                         {
                             Protected = true;
-                            Sheild.Alive = false;
+                            Shield.Alive = false;
                             SpeedBoost.Play(SoundVol, 0, 0);
                         }
 
@@ -2037,12 +2037,12 @@ namespace Pallet_Loader_Test
                                 {
                                     Protected = false;
                                     ShieldCount = 300;
-                                    Sheild.Alive = true;
+                                    Shield.Alive = true;
                                 }
                             }
                             else
                             {
-                                Sheild.Alive = false;
+                                Shield.Alive = false;
                             }
                         }
 
@@ -2572,9 +2572,9 @@ namespace Pallet_Loader_Test
                         spriteBatch.Draw(SpeedPowerUp.Sprite, SpeedPowerUp.Position, null, Color.White, SpeedPowerUp.Rotation, SpeedPowerUp.Center, 1f, SpriteEffects.None, 0);
                     }
 
-                    if (Sheild.Alive)
+                    if (Shield.Alive)
                     {
-                        spriteBatch.Draw(Sheild.Sprite, Sheild.Position, null, Color.White, Sheild.Rotation, Sheild.Center, 1f, SpriteEffects.None, 0);
+                        spriteBatch.Draw(Shield.Sprite, Shield.Position, null, Color.White, Shield.Rotation, Shield.Center, 1f, SpriteEffects.None, 0);
                     }
 
                     if (LevelNumber == 14 || LevelNumber == 15)
