@@ -65,7 +65,7 @@ namespace Pallet_Loader_Test
 
         Random RandNum = new Random();
 
-        public string MyFont = "", MyFont2 = "";
+        public string ShopLevelText = "", ShopCostText = "";
         public string[] PlayGameMusic = new string[5];
 
         public int MenuChoice = 1, LevelNumber = 1;
@@ -1687,60 +1687,60 @@ namespace Pallet_Loader_Test
 
                     if (MenuChoice == 1)
                     {
-                       MyFont = "Speed Level: " + ForkLift.SpeedLevel;
+                       ShopLevelText = "Speed Level: " + ForkLift.SpeedLevel;
 
                         if (ForkLift.SpeedLevel == 1)
                         {
-                            MyFont2 = "Upgrade Cost: $10,000";
+                            ShopCostText = "Upgrade Cost: $10,000";
                         }
                         else if (ForkLift.SpeedLevel == 2)
                         {
-                            MyFont2 = "Upgrade Cost: $15,000";
+                            ShopCostText = "Upgrade Cost: $15,000";
                         }
                         else if (ForkLift.SpeedLevel == 3)
                         {
-                            MyFont2 = "Upgraded Fully";
+                            ShopCostText = "Upgraded Fully";
                         }
                     }
 
                     if (MenuChoice == 2)
                     {
-                        MyFont = "Acceleration Level: " + ForkLift.AccelLevel;
+                        ShopLevelText = "Acceleration Level: " + ForkLift.AccelLevel;
                         if (ForkLift.AccelLevel == 1)
                         {
-                            MyFont2 = "Upgrade Cost: $10,000";
+                            ShopCostText = "Upgrade Cost: $10,000";
                         }
                         else if (ForkLift.AccelLevel == 2)
                         {
-                            MyFont2 = "Upgrade Cost: $15,000";
+                            ShopCostText = "Upgrade Cost: $15,000";
                         }
                         else if (ForkLift.AccelLevel == 3)
                         {
-                            MyFont2 = "Upgraded Fully";
+                            ShopCostText = "Upgraded Fully";
                         }
                     }
 
                     if (MenuChoice == 3)
                     {
-                        MyFont = "Resistance Level: " + ForkLift.ResistLevel;
+                        ShopLevelText = "Resistance Level: " + ForkLift.ResistLevel;
                         if (ForkLift.ResistLevel == 1)
                         {
-                            MyFont2 = "Upgrade Cost: $10,000";
+                            ShopCostText = "Upgrade Cost: $10,000";
                         }
                         else if (ForkLift.ResistLevel == 2)
                         {
-                            MyFont2 = "Upgrade Cost: $15,000";
+                            ShopCostText = "Upgrade Cost: $15,000";
                         }
                         else if (ForkLift.ResistLevel == 3)
                         {
-                            MyFont2 = "Upgraded Fully";
+                            ShopCostText = "Upgraded Fully";
                         }
                     }
 
                     if(MenuChoice == 4)
                     {
-                        MyFont = "";
-                        MyFont2 = "Re-Spray Cost: $1,000";
+                        ShopLevelText = "";
+                        ShopCostText = "Re-Spray Cost: $1,000";
                     }
 
                     break;
@@ -2404,10 +2404,10 @@ namespace Pallet_Loader_Test
                     spriteBatch.DrawString(Font, "Cash: $" + TotalScore.ToString(), new Vector2(700, 50), Color.Yellow);
 
 
-                    spriteBatch.DrawString(Font, MyFont, new Vector2(700, 85), Color.Yellow);
+                    spriteBatch.DrawString(Font, ShopLevelText, new Vector2(700, 85), Color.Yellow);
 
 
-                    spriteBatch.DrawString(Font, MyFont2, new Vector2(700, 120), Color.Yellow);
+                    spriteBatch.DrawString(Font, ShopCostText, new Vector2(700, 120), Color.Yellow);
                    
                     break;
 

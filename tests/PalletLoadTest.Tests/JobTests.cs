@@ -254,7 +254,7 @@ public class JobTests
         Assert.Equal(3, g.ForkLift.SpeedLevel);
         Assert.Equal(new Vector2(8, 8), g.Field<Vector2>("Speed"));
         Assert.Equal(0, g.Game.TotalScore);
-        Assert.Equal("Upgraded Fully", g.Game.MyFont2);
+        Assert.Equal("Upgraded Fully", g.Game.ShopCostText);
         g.Game.TotalScore = 12000;
         g.Press("A");
         Assert.Equal(12000, g.Game.TotalScore);
