@@ -1845,7 +1845,7 @@ namespace Pallet_Loader_Test
                                         ForkLift.Position.X = ForkLift.Position.X + (Accel.X * padState.ThumbSticks.Left.X);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, padState.ThumbSticks.Left.Y);
                                     }
                                 }
                                 else
@@ -1857,7 +1857,7 @@ namespace Pallet_Loader_Test
                                         ForkLift.Position.X = ForkLift.Position.X + (Speed.X * padState.ThumbSticks.Left.X);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, padState.ThumbSticks.Left.Y);
                                     }
                                 }
                             }
@@ -1886,7 +1886,7 @@ namespace Pallet_Loader_Test
                                         ForkLift.Position.Y = ForkLift.Position.Y - (Accel.Y * padState.ThumbSticks.Left.Y);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2((double)padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, padState.ThumbSticks.Left.Y);
                                     }
                                 }
                                 else
@@ -1898,7 +1898,7 @@ namespace Pallet_Loader_Test
                                         ForkLift.Position.Y = ForkLift.Position.Y - (Speed.Y * padState.ThumbSticks.Left.Y);
 
                                         //Sets rotation directly to the thumbstick positions. First Value is horizontal. Second is vertical.
-                                        ForkLift.Rotation = (float)Math.Atan2((double)padState.ThumbSticks.Left.X, (double)padState.ThumbSticks.Left.Y);
+                                        ForkLift.Rotation = (float)Math.Atan2(padState.ThumbSticks.Left.X, padState.ThumbSticks.Left.Y);
                                     }
                                 }
                             }
