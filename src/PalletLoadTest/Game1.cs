@@ -48,17 +48,17 @@ namespace Pallet_Loader_Test
         public bool MoveUpDown = true, ShopLocked = true, SoundOn = true, MusicOn = true;
         public float ScoreAward = 300, ScoreIncrement = 0.5f, SlickSpin = 0.2f, Resistance = 1.25f, AccelGain = 0.04f, SoundVol = 1;
         public float TempX, TempY;
-        Vector2 Speed = new Vector2(4, 4), PrevSpeed = new Vector2(4, 4), Accel = new Vector2(0, 0);
+        Vector2 Speed = new Vector2(4, 4), PrevSpeed = new Vector2(4, 4), Accel = Vector2.Zero;
         Vector2 LeftImage = new Vector2(60, 310);
         Vector2 MiddleImage = new Vector2(480, 310);
         Vector2 RightImage = new Vector2(900, 310);
 
         Point frameSize = new Point(60, 200);
-        Point currentFrame = new Point(0, 0);
+        Point currentFrame = Point.Zero;
         Point sheetSize = new Point(6, 1);
 
         Point frameSize2 = new Point(64, 64);
-        Point currentFrame2 = new Point(0, 0);
+        Point currentFrame2 = Point.Zero;
         Point sheetSize2 = new Point(20, 1);
 
         Rectangle screen = new Rectangle(0, 0, 1280, 720);
@@ -2412,7 +2412,7 @@ namespace Pallet_Loader_Test
                     break;
 
                 case GameState.GSLevelSelect:
-                    spriteBatch.Draw(LevelSelect, new Vector2(0, 0), Color.White);
+                    spriteBatch.Draw(LevelSelect, Vector2.Zero, Color.White);
 
                     switch(MenuChoice)
                     {
@@ -2517,7 +2517,7 @@ namespace Pallet_Loader_Test
                     break;
 
                 case GameState.GSStart:
-                    spriteBatch.Draw(BGImage, new Vector2(0, 0), Color.White);
+                    spriteBatch.Draw(BGImage, Vector2.Zero, Color.White);
                    
                     if (StartCount <= 150 && StartCount >= 111)
                     {
@@ -2543,7 +2543,7 @@ namespace Pallet_Loader_Test
                     break;
 
                 case GameState.GSPlay:
-                    spriteBatch.Draw(BGImage, new Vector2(0, 0), Color.White);
+                    spriteBatch.Draw(BGImage, Vector2.Zero, Color.White);
                     
 
 
@@ -2597,7 +2597,7 @@ namespace Pallet_Loader_Test
 
                     if (GamePaused)
                     {
-                        spriteBatch.Draw(PauseScreen, new Vector2(0, 0), Color.White);
+                        spriteBatch.Draw(PauseScreen, Vector2.Zero, Color.White);
                     }
 
                     if (ASSMode)
@@ -2614,14 +2614,14 @@ namespace Pallet_Loader_Test
                     break;
 
                 case GameState.GSFinish:
-                    spriteBatch.Draw(BGImage, new Vector2(0, 0), Color.White);
+                    spriteBatch.Draw(BGImage, Vector2.Zero, Color.White);
                     if (GameOver)
                     {
-                        spriteBatch.Draw(OutOfTime, new Vector2(0, 0), Color.White);
+                        spriteBatch.Draw(OutOfTime, Vector2.Zero, Color.White);
                     }
                     else
                     {
-                        spriteBatch.Draw(LevelComplete, new Vector2(0, 0), Color.White);
+                        spriteBatch.Draw(LevelComplete, Vector2.Zero, Color.White);
 
                         if (Score == 0)
                         {
