@@ -94,7 +94,7 @@ namespace Pallet_Loader_Test
         /// </summary>
         protected override void Initialize()
         {
- 	        for (int i = 2; i < 17; i++)
+ 	        for (int i = 2; i < LockedLevels.Length; i++)
             {
                 LockedLevels[i] = true;
             }
@@ -177,7 +177,7 @@ namespace Pallet_Loader_Test
             Shield = new GameObject(Content.Load<Texture2D>("Images\\Shield"));
 
             //Shelves
-            for (int i = 1; i < 18; i++)
+            for (int i = 1; i < Shelves.Length; i++)
             {
                 Shelves[i].ShelfNumber = i;
             }
@@ -312,17 +312,17 @@ namespace Pallet_Loader_Test
             SpinningCrate.Dispose();
             player.Dispose();
             
-            for (int i = 1; i < 18; i++)
+            for (int i = 1; i < Shelves.Length; i++)
             {
                 Shelves[i].Sprite.Dispose();
             }
 
-            for (int i = 1; i < 6; i++)
+            for (int i = 1; i < Crates.Length; i++)
             {
                 Crates[i].Sprite.Dispose();
             }
 
-            for (int i = 1; i < 11; i++)
+            for (int i = 1; i < OilSlicks.Length; i++)
             {
                 OilSlicks[i].Sprite.Dispose();
             }
@@ -1106,7 +1106,7 @@ namespace Pallet_Loader_Test
                     break;
                 }
 
-            for (int i = 1; i < 6; i++)
+            for (int i = 1; i < Crates.Length; i++)
             {
                 Crates[i].Rotation = 0;
                 Crates[i].Center = Vector2.Zero;
@@ -2276,7 +2276,7 @@ namespace Pallet_Loader_Test
                             TLevelScore = 0;
 
 
-                            for(int i = 0; i < 16; i++)
+                            for(int i = 0; i < LevelScores.Length; i++)
                             {
                                 TLevelScore += LevelScores[i];
                             }
