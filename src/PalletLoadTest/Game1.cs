@@ -1142,6 +1142,8 @@ namespace Pallet_Loader_Test
         private void CheckCollision()
         {
             GamePadState padState = GamePad.GetState(PlayerIndex.One);
+            CanMove = true;
+            CanMove2 = true;
 
             for (int i = 1; i < MaxShelves; i++)
             {
@@ -1171,11 +1173,6 @@ namespace Pallet_Loader_Test
                 if (ShelfRect.Intersects(LiftRect))
                 {
                     CanMove = false;
-                    return;
-                }
-                else
-                {
-                    CanMove = true;
                 }
 
                 LiftRect = new Rectangle((int)ForkLift.Position.X - 44, (int)Temp.Position.Y - 44, ForkLift.Sprite.Width, ForkLift.Sprite.Height);
@@ -1185,12 +1182,6 @@ namespace Pallet_Loader_Test
 
                     CanMove2 = false;
 
-                    return;
-
-                }
-                else
-                {
-                    CanMove2 = true;
                 }
             }
         }

@@ -1,3 +1,4 @@
+using Microsoft.Xna.Framework;
 using Xunit;
 
 // The rules the jobs rest on, related cases together.
@@ -37,6 +38,14 @@ public class RuleTests
         Assert.Equal(678, lift.Position.Y);
         g.Stick(-1, 0, 400);
         Assert.Equal(117, lift.Position.X);
+
+        // In level 12's corner under shelf 7 and left of shelf 8, each holds the forklift on its own axis.
+        g.Dispose();   // one game runs at a time
+        using var corner = JobTests.Play(12);
+        corner.ForkLift.Position = new Vector2(708, 520);
+        corner.Stick(1, 1, 60);
+        Assert.InRange(corner.ForkLift.Position.X, 708, 712);
+        Assert.InRange(corner.ForkLift.Position.Y, 518, 520);
     }
 
     [Fact]
