@@ -1611,7 +1611,7 @@ namespace Pallet_Loader_Test
 
                         if (MenuChoice == 4)
                         {
-                            if ((TotalScore > 1000) && (ForkLift.Colour != TempColour))
+                            if ((TotalScore >= 1000) && (ForkLift.Colour != TempColour))
                             
                             {
                                 ForkLift.Colour = TempColour;

@@ -270,6 +270,10 @@ public class JobTests
         g.Press("A");
         Assert.Equal(Color.Red, g.ForkLift.Colour);
         Assert.Equal(1000, g.Game.TotalScore);
+        g.Press("DPadRight");
+        g.Press("A");   // the last $1,000 pays for the advertised $1,000 re-spray
+        Assert.Equal(Color.Cyan, g.ForkLift.Colour);
+        Assert.Equal(0, g.Game.TotalScore);
         g.Press("B");
         Assert.Equal("GSMenu", g.State);
     }
